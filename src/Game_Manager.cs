@@ -347,7 +347,7 @@ public class Game_Manager : MonoBehaviour
                 }
                 break;
             case 7:
-                if (level_played == 4)
+                if (level_played == 5)
                 {
                     if (index >= 5000)
                     {

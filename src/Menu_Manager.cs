@@ -891,19 +891,43 @@ public class Menu_Manager : MonoBehaviour {
 
 			break;
 		case 4:
-			if (level_played == 0) {
+			if (level_played == 3) {
 				if (PlayerPrefs.GetInt ("health_Index") >= 0) {
 					activate_loading ();
-					Invoke ("level1", 2);
+					Invoke ("level4", 2);
 				} else {
 					ad_life_dialogue.SetActive (true);
 				}
 			} else {
 				activate_loading ();
-				Invoke ("level1", 2);
+				Invoke ("level4", 2);
 			}
 			break;
-		case 6:			
+		case 5:
+			if (level_played == 4) {
+				if (PlayerPrefs.GetInt ("health_Index") >= 0) {
+					activate_loading ();
+					Invoke ("level5", 2);
+				} else {
+					ad_life_dialogue.SetActive (true);
+				}
+			} else {
+				activate_loading ();
+				Invoke ("level5", 2);
+			}
+			break;
+		case 6:
+			if (level_played == 5) {
+				if (PlayerPrefs.GetInt ("health_Index") >= 0) {
+					activate_loading ();
+					Invoke ("level6", 2);
+				} else {
+					ad_life_dialogue.SetActive (true);
+				}
+			} else {
+				activate_loading ();
+				Invoke ("level6", 2);
+			}
 			break;
 		}
 		Hide_NativelargeandBanner ();
