@@ -307,7 +307,7 @@ public class Game_Manager : MonoBehaviour
                 {
                     if (index >= 3000)
                     {
-                        index -= 30;
+                        index -= 3000;
                         level_played++;
                         PlayerPrefs.SetInt ("level_played", level_played);
                         life_Health.text = "CASH: " + index;
@@ -329,7 +329,7 @@ public class Game_Manager : MonoBehaviour
                 {
                     if (index >= 4000)
                     {
-                        index -= 40;
+                        index -= 4000;
                         level_played++;
                         PlayerPrefs.SetInt ("level_played", level_played);
                         life_Health.text = "CASH: " + index;
@@ -351,7 +351,7 @@ public class Game_Manager : MonoBehaviour
                 {
                     if (index >= 5000)
                     {
-                        index -= 50;
+                        index -= 5000;
                         level_played++;
                         PlayerPrefs.SetInt ("level_played", level_played);
                         life_Health.text = "CASH: " + index;

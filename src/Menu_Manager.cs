@@ -289,8 +289,8 @@ public class Menu_Manager : MonoBehaviour {
 		if (isadmob1) {
 			Invoke ("showAdmobIntestital", 1.2f);
 			isadmob1 = false;
-			click_sound ();
 		}
+		click_sound ();
 	}
 
 	void activate_container_Slider(){

@@ -236,13 +236,17 @@ public class LevelTests : Play {
 		Assert.Equal (before - 5, Vector3.Distance (shark.position, target.position), 2);
 	}
 
-	// The mend of show_health's case 7.
-	[Fact]
-	public void The_last_level_charges_its_fee_when_reached_in_order () {
-		PlayerPrefs.SetInt ("level_played", 5);
-		StartLevel (6);
-		Assert.Equal (7, Application.loadedLevel);
-		Assert.Equal (99950, PlayerPrefs.GetInt ("health_Index"));
-		Assert.Equal (6, PlayerPrefs.GetInt ("level_played"));
+	// The mends of show_health's cases 5 to 7: the level_played slot of case 7, and the fees
+	// charged in full.
+	[Theory]
+	[InlineData (4, 3000)]
+	[InlineData (5, 4000)]
+	[InlineData (6, 5000)]
+	public void The_last_levels_charge_their_fee_when_reached_in_order (int level, int fee) {
+		PlayerPrefs.SetInt ("level_played", level - 1);
+		StartLevel (level);
+		Assert.Equal (level + 1, Application.loadedLevel);
+		Assert.Equal (100000 - fee, PlayerPrefs.GetInt ("health_Index"));
+		Assert.Equal (level, PlayerPrefs.GetInt ("level_played"));
 	}
 }
