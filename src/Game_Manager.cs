@@ -78,7 +78,7 @@ public class Game_Manager : MonoBehaviour
     {
         instance = this;
         player_number = Store_Manager.plane_number;
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         // Seeds the key on first run so the GetInt below reads a written value.
         if (!PlayerPrefs.HasKey("level_played")) {
             PlayerPrefs.SetInt("level_played", level_played);
@@ -181,7 +181,7 @@ public class Game_Manager : MonoBehaviour
             InvokeRepeating("play_throtle_animation", 1.5f, 0.2f);
         }
 
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         Hide_NativelargeandBanner();
 
     }
