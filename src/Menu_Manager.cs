@@ -670,8 +670,8 @@ public class Menu_Manager : MonoBehaviour {
 	/// indexed with level_number - 1.
 	/// </summary>
 	IEnumerator print_text(){
-		foreach (UnityEngine.UI.Text letters in mission) {
-			letters.text = string.Empty;
+		foreach (UnityEngine.UI.Text mission_text in mission) {
+			mission_text.text = string.Empty;
 		}
 
 		switch (level_number) {
@@ -679,10 +679,9 @@ public class Menu_Manager : MonoBehaviour {
 			mission [0].gameObject.SetActive (true);
 			mission [0].enabled = true;
 			disable_text ();
-			char[] letters_0 = obj_text [level_number - 1].ToCharArray ();
 			// Each letter costs one frame plus letterPause. At 0.2 s, a 20-letter objective takes
 			// about 4 s.
-			foreach (char letter in letters_0) {
+			foreach (char letter in obj_text [level_number - 1].ToCharArray ()) {
 				// The letters are still counted and paused while the dialog is hidden, so closing
 				// and reopening it loses them instead of replaying them.
 				if (levelsDialogue.activeInHierarchy) {
@@ -696,8 +695,7 @@ public class Menu_Manager : MonoBehaviour {
 			mission [1].gameObject.SetActive (true);
 			mission [1].enabled = true;
 			disable_text ();
-			char[] letters_1 = obj_text [level_number - 1].ToCharArray ();
-			foreach (char letter in letters_1) {
+			foreach (char letter in obj_text [level_number - 1].ToCharArray ()) {
 				if (levelsDialogue.activeInHierarchy) {
 					mission [1].text += letter;
 				}
@@ -709,8 +707,7 @@ public class Menu_Manager : MonoBehaviour {
 			mission [2].gameObject.SetActive (true);
 			mission [2].enabled = true;
 			disable_text ();
-			char[] letters_2 = obj_text [level_number - 1].ToCharArray ();
-			foreach (char letter in letters_2) {
+			foreach (char letter in obj_text [level_number - 1].ToCharArray ()) {
 				if (levelsDialogue.activeInHierarchy) {
 					mission [2].text += letter;
 				}
@@ -722,8 +719,7 @@ public class Menu_Manager : MonoBehaviour {
 			mission [3].gameObject.SetActive (true);
 			mission [3].enabled = true;
 			disable_text ();
-			char[] letters_3 = obj_text [level_number - 1].ToCharArray ();
-			foreach (char letter in letters_3) {
+			foreach (char letter in obj_text [level_number - 1].ToCharArray ()) {
 				if (levelsDialogue.activeInHierarchy) {
 					mission [3].text += letter;
 				}
@@ -735,8 +731,7 @@ public class Menu_Manager : MonoBehaviour {
 			mission [4].gameObject.SetActive (true);
 			mission [4].enabled = true;
 			disable_text ();
-			char[] letters_4 = obj_text [level_number - 1].ToCharArray ();
-			foreach (char letter in letters_4) {
+			foreach (char letter in obj_text [level_number - 1].ToCharArray ()) {
 				if (levelsDialogue.activeInHierarchy) {
 					mission [4].text += letter;
 				}
@@ -748,8 +743,7 @@ public class Menu_Manager : MonoBehaviour {
 			mission [5].gameObject.SetActive (true);
 			mission [5].enabled = true;
 			disable_text ();
-			char[] letters_5 = obj_text [level_number - 1].ToCharArray ();
-			foreach (char letter in letters_5) {
+			foreach (char letter in obj_text [level_number - 1].ToCharArray ()) {
 				if (levelsDialogue.activeInHierarchy) {
 					mission [5].text += letter;
 				}
@@ -766,9 +760,9 @@ public class Menu_Manager : MonoBehaviour {
 	/// stop rendering.
 	/// </summary>
 	void disable_text(){
-		foreach (UnityEngine.UI.Text buttons in mission) {
-				if (buttons != mission [level_number - 1]) {
-					buttons.enabled = false;
+		foreach (UnityEngine.UI.Text mission_text in mission) {
+				if (mission_text != mission [level_number - 1]) {
+					mission_text.enabled = false;
 				}
 		}
 	}
