@@ -20,10 +20,10 @@ public class Game_Manager : MonoBehaviour
     bool isCompleteOnce;
     public static bool isLevelShow, isFailed;
     /// <summary>
-    /// index holds the player's cash, saved under "health_Index". 100000 is only the starting
-    /// amount written on a first run.
+    /// The player's cash, saved under "health_Index". 100000 is only the starting amount written
+    /// on a first run.
     /// </summary>
-    public static int current_Level_unlocked = 1, index = 100000;
+    public static int current_Level_unlocked = 1, cash = 100000;
     public Text current_level_text;
     int currentLevelNumber;
     public int menuLevelNumber = 1;
@@ -154,12 +154,12 @@ public class Game_Manager : MonoBehaviour
 
         if (!PlayerPrefs.HasKey("health_Index"))
         {
-            PlayerPrefs.SetInt("health_Index", index);
+            PlayerPrefs.SetInt("health_Index", cash);
         }
 
         if (PlayerPrefs.HasKey("health_Index"))
         {
-            index = PlayerPrefs.GetInt("health_Index");
+            cash = PlayerPrefs.GetInt("health_Index");
         }
 
         // Runs before the fuel timer starts, so a player who cannot afford the level sees the
@@ -239,12 +239,12 @@ public class Game_Manager : MonoBehaviour
                 if (level_played == 0) {
                     // If there is not enough cash, the level is blocked behind the alert and
                     // isPlaying stays false.
-                    if (index >= 100)
+                    if (cash >= 100)
                     {
-                        index -= 100;
+                        cash -= 100;
                         level_played++;
                         PlayerPrefs.SetInt ("level_played", level_played);
-                        life_Health.text = "CASH: " + index;
+                        life_Health.text = "CASH: " + cash;
                         level_type ();
                         isPlaying = true;
                     }
@@ -253,7 +253,7 @@ public class Game_Manager : MonoBehaviour
                         alert_dialogue();
                     }
                 } else {
-                    life_Health.text = "CASH: " + index;
+                    life_Health.text = "CASH: " + cash;
                     level_type ();
                     isPlaying = true;
                 }
@@ -261,12 +261,12 @@ public class Game_Manager : MonoBehaviour
             case 3:
                 if (level_played == 1)
                 {
-                    if (index >= 100)
+                    if (cash >= 100)
                     {
-                        index -= 100;
+                        cash -= 100;
                         level_played++;
                         PlayerPrefs.SetInt ("level_played", level_played);
-                        life_Health.text = "CASH: " + index;
+                        life_Health.text = "CASH: " + cash;
                         level_type ();
                         isPlaying = true;
                     }
@@ -275,7 +275,7 @@ public class Game_Manager : MonoBehaviour
                         alert_dialogue();
                     }
                 } else {
-                    life_Health.text = "CASH: " + index;
+                    life_Health.text = "CASH: " + cash;
                     level_type ();
                     isPlaying = true;
                 }
@@ -283,12 +283,12 @@ public class Game_Manager : MonoBehaviour
             case 4:
                 if (level_played == 2)
                 {
-                    if (index >= 200)
+                    if (cash >= 200)
                     {
-                        index -= 200;
+                        cash -= 200;
                         level_played++;
                         PlayerPrefs.SetInt ("level_played", level_played);
-                        life_Health.text = "CASH: " + index;
+                        life_Health.text = "CASH: " + cash;
                         level_type ();
                         isPlaying = true;
                     }
@@ -297,7 +297,7 @@ public class Game_Manager : MonoBehaviour
                         alert_dialogue();
                     }
                 } else {
-                    life_Health.text = "CASH: " + index;
+                    life_Health.text = "CASH: " + cash;
                     level_type ();
                     isPlaying = true;
                 }
@@ -305,12 +305,12 @@ public class Game_Manager : MonoBehaviour
             case 5:
                 if (level_played == 3)
                 {
-                    if (index >= 3000)
+                    if (cash >= 3000)
                     {
-                        index -= 3000;
+                        cash -= 3000;
                         level_played++;
                         PlayerPrefs.SetInt ("level_played", level_played);
-                        life_Health.text = "CASH: " + index;
+                        life_Health.text = "CASH: " + cash;
                         level_type ();
                         isPlaying = true;
                     }
@@ -319,7 +319,7 @@ public class Game_Manager : MonoBehaviour
                         alert_dialogue();
                     }
                 } else {
-                    life_Health.text = "CASH: " + index;
+                    life_Health.text = "CASH: " + cash;
                     level_type ();
                     isPlaying = true;
                 }
@@ -327,12 +327,12 @@ public class Game_Manager : MonoBehaviour
             case 6:
                 if (level_played == 4)
                 {
-                    if (index >= 4000)
+                    if (cash >= 4000)
                     {
-                        index -= 4000;
+                        cash -= 4000;
                         level_played++;
                         PlayerPrefs.SetInt ("level_played", level_played);
-                        life_Health.text = "CASH: " + index;
+                        life_Health.text = "CASH: " + cash;
                         level_type ();
                         isPlaying = true;
                     }
@@ -341,7 +341,7 @@ public class Game_Manager : MonoBehaviour
                         alert_dialogue();
                     }
                 } else {
-                    life_Health.text = "CASH: " + index;
+                    life_Health.text = "CASH: " + cash;
                     level_type ();
                     isPlaying = true;
                 }
@@ -349,12 +349,12 @@ public class Game_Manager : MonoBehaviour
             case 7:
                 if (level_played == 5)
                 {
-                    if (index >= 5000)
+                    if (cash >= 5000)
                     {
-                        index -= 5000;
+                        cash -= 5000;
                         level_played++;
                         PlayerPrefs.SetInt ("level_played", level_played);
-                        life_Health.text = "CASH: " + index;
+                        life_Health.text = "CASH: " + cash;
                         level_type ();
                         isPlaying = true;
                     }
@@ -363,14 +363,14 @@ public class Game_Manager : MonoBehaviour
                         alert_dialogue();
                     }
                 } else {
-                    life_Health.text = "CASH: " + index;
+                    life_Health.text = "CASH: " + cash;
                     level_type ();
                     isPlaying = true;
                 }
                 break;
         }
-        // Saved on every path, including the blocked and replay paths, where index is unchanged.
-        PlayerPrefs.SetInt("health_Index", index);
+        // Saved on every path, including the blocked and replay paths, where cash is unchanged.
+        PlayerPrefs.SetInt("health_Index", cash);
 
     }
 
@@ -438,25 +438,25 @@ public class Game_Manager : MonoBehaviour
         {
 
 			case 2:
-				index += 10000;
+				cash += 10000;
                 break;
 			case 3:
-				index += 10000;
+				cash += 10000;
                 break;
 			case 4:
-				index += 20000;
+				cash += 20000;
                 break;
             case 5:
-                index += 30000;
+                cash += 30000;
                 break;
             case 6:
-                index += 40000;
+                cash += 40000;
                 break;
             case 7:
-                index += 50000;
+                cash += 50000;
                 break;
         }
-        PlayerPrefs.SetInt("health_Index", index);
+        PlayerPrefs.SetInt("health_Index", cash);
         currentLevelNumber = Application.loadedLevel;
         // Stops any loading text coroutine so it cannot write to the UI while the scene reloads.
         StopAllCoroutines();
@@ -600,7 +600,7 @@ public class Game_Manager : MonoBehaviour
             PlaySound.instance.flySound_Pause();
             PlaySound.instance.PlayCompleteSound();
 
-            // The reward cash is added to the saved value, not to index, so this level's displayed
+            // The reward is added to the saved value, not to cash, so this level's displayed
             // cash does not change.
             add_health_val = PlayerPrefs.GetInt("health_Index");
 
@@ -935,7 +935,7 @@ public class Game_Manager : MonoBehaviour
     public void inap_player_Health_granted()
     {
         PlayerPrefs.SetInt("health_Index", Store_Manager.healthBundle1_amount);
-        index = PlayerPrefs.GetInt("health_Index");
+        cash = PlayerPrefs.GetInt("health_Index");
         currentLevelNumber =Application.loadedLevel;
         Alert.SetActive(false);
         loading.SetActive(true);
@@ -948,7 +948,7 @@ public class Game_Manager : MonoBehaviour
     public void inap_player_Health_granted2()
     {
         PlayerPrefs.SetInt("health_Index", Store_Manager.healthBundle2_amount);
-        index = PlayerPrefs.GetInt("health_Index");
+        cash = PlayerPrefs.GetInt("health_Index");
         currentLevelNumber = Application.loadedLevel;
         Alert.SetActive(false);
         loading.SetActive(true);

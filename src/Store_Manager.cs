@@ -21,7 +21,7 @@ public class Store_Manager : MonoBehaviour {
 	/// Before any level has saved the cash, the starting amount is shown.
 	/// </summary>
 	public void plane_price_refresh(){
-		cash_text.text = "CASH: " + PlayerPrefs.GetInt ("health_Index", Game_Manager.index);
+		cash_text.text = "CASH: " + PlayerPrefs.GetInt ("health_Index", Game_Manager.cash);
 		active_plane_acessaries ();
 	}
 

@@ -16,7 +16,7 @@ public abstract class Play : IDisposable {
 		Console.SetOut (output);
 		PlayerPrefs.DeleteAll ();
 		Game_Manager.isLevel_Continue = false;
-		Game_Manager.index = 100000;
+		Game_Manager.cash = 100000;
 		Store_Manager.plane_number = 0;
 		MyAudioSettings.background = MyAudioSettings.soundEffects = 1;
 		Time.timeScale = 1;
