@@ -167,7 +167,7 @@ public class Game_Manager : MonoBehaviour
         show_health();
         Invoke("disable_start_camera", 3);
         th_Slider = throtle_Slider.GetComponent<Slider>();
-        InvokeRepeating("countScore", 0.2f, 0.2f);
+        InvokeRepeating("checkPoint_sound", 0.2f, 0.2f);
         // One fuel step is used every fuel_decrease_rate seconds. At the default of 5 seconds, the
         // 11 steps last about 55 seconds.
         InvokeRepeating("changeFuelImage", fuel_decrease_rate, fuel_decrease_rate);
@@ -743,10 +743,10 @@ public class Game_Manager : MonoBehaviour
     }
 
     /// <summary>
-    /// Despite its name, this only plays the pass-through sound, once, when the aircraft first
-    /// comes within 70 units of the checkpoint.
+    /// Plays the pass-through sound once, when the aircraft first comes within 70 units of the
+    /// checkpoint.
     /// </summary>
-    void countScore()
+    void checkPoint_sound()
     {
         if (squareCheckPoint)
         {
