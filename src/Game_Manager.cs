@@ -466,7 +466,9 @@ public class Game_Manager : MonoBehaviour
         PlaySound.instance.flySoundCheck();
         GameObject.Find("SliderMgr").GetComponent<sliderMgr>().enableSlider(currentLevelNumber);
 
-    }void disable_start_camera()
+    }
+
+    void disable_start_camera()
     {
         isCamera = true;
     }
