@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 public class LevelTests : Play {
-	int[] ShownFuel => Enumerable.Range (0, 11).Where (i => Level.fuel [i].activeSelf).ToArray ();
+	int[] ShownFuel => Enumerable.Range (0, Level.fuel.Length).Where (i => Level.fuel [i].activeSelf).ToArray ();
 
 	[Fact]
 	public void Entry_charges_the_fee_on_the_first_in_order_entry_only_and_needs_the_cash () {
@@ -236,8 +236,6 @@ public class LevelTests : Play {
 		Assert.Equal (before - 5, Vector3.Distance (shark.position, target.position), 2);
 	}
 
-	// The mends of show_health's cases 5 to 7: the level_played slot of case 7, and the fees
-	// charged in full.
 	[Theory]
 	[InlineData (4, 3000)]
 	[InlineData (5, 4000)]

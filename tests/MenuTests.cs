@@ -98,7 +98,6 @@ public class MenuTests : Play {
 		Assert.True (Menu.start.activeSelf);
 	}
 
-	// Levels 4 to 6 are the mends of load_level's cases 4, 5 and 6.
 	[Theory]
 	[InlineData (1)]
 	[InlineData (2)]
